@@ -47,6 +47,9 @@ namespace WorkCounter
 				if (components != null) {
 					components.Dispose();
 				}
+				// Mono's NotifyIcon does not join the components container; left to its finalizer,
+				// it removes the tray icon after the display is closed and the program never ends.
+				notifyIcon.Dispose();
 			}
 			base.Dispose(disposing);
 		}
