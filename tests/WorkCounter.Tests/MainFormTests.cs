@@ -116,12 +116,13 @@ namespace WorkCounter.Tests
 		{
 			NotifyIcon icon = Field<NotifyIcon>("notifyIcon");
 			System.Drawing.Icon idleIcon = icon.Icon;
+			string startTime = DateTime.Now.ToShortTimeString();
 
 			RunOneSecond(() => ((Button)Find("button1")).PerformClick());
 
 			Assert.Equal("STOP", Find("button1").Text);
 			Assert.Equal("STOP", TrayItem(0).Text);
-			Assert.Equal(DateTime.Now.ToShortTimeString(), Find("lbl_startTime").Text);
+			Assert.Equal(startTime, Find("lbl_startTime").Text);
 			Assert.Equal("00:00:01", Find("lbl_duration").Text);
 			Assert.Equal("Work Counter - Session In Progress\n00:00:01", icon.Text);
 			Assert.NotSame(idleIcon, icon.Icon);
