@@ -58,13 +58,14 @@ namespace System.Windows.Forms.DataVisualization.Charting
             ChartArea area = ChartAreas[0];
             using (Brush back = new SolidBrush(area.BackColor))
                 g.FillRectangle(back, plot);
+            Font xTitleFont = area.AxisX.TitleFont ?? Font, yTitleFont = area.AxisY.TitleFont ?? Font;
             if (area.AxisX.Title != null)
-                g.DrawString(area.AxisX.Title, area.AxisX.TitleFont ?? Font, Brushes.Black, plot.Left + plot.Width / 2 - g.MeasureString(area.AxisX.Title, area.AxisX.TitleFont ?? Font).Width / 2, plot.Bottom + 22);
+                g.DrawString(area.AxisX.Title, xTitleFont, Brushes.Black, plot.Left + plot.Width / 2 - g.MeasureString(area.AxisX.Title, xTitleFont).Width / 2, plot.Bottom + 22);
             if (area.AxisY.Title != null)
             {
-                g.TranslateTransform(plot.Left - 55, plot.Top + plot.Height / 2 + g.MeasureString(area.AxisY.Title, area.AxisY.TitleFont ?? Font).Width / 2);
+                g.TranslateTransform(plot.Left - 55, plot.Top + plot.Height / 2 + g.MeasureString(area.AxisY.Title, yTitleFont).Width / 2);
                 g.RotateTransform(-90);
-                g.DrawString(area.AxisY.Title, area.AxisY.TitleFont ?? Font, Brushes.Black, 0, 0);
+                g.DrawString(area.AxisY.Title, yTitleFont, Brushes.Black, 0, 0);
                 g.ResetTransform();
             }
 
