@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Globalization;
 using System.IO;
 using System.Linq;
+using System.Text.RegularExpressions;
 using System.Windows.Forms;
 
 namespace WorkCounterApp
@@ -55,13 +56,25 @@ namespace WorkCounterApp
         }
 
         /// <summary>
-        /// A log row for the label, stamped now. This program tracks no work, so the day's worked
-        /// time is zero and the overtime is left empty.
+        /// A log row for the label, stamped now. This program tracks no work, so its state is what
+        /// its log last recorded today: the overtime and worked values of the log's last row with
+        /// lastTimeStamp, when that stamp is from today. Otherwise the day's worked time is zero
+        /// and the overtime is left empty.
         /// </summary>
         public static string getDebugStr(string label)
         {
             string now = DateTime.Now.ToString(m_stampFormat, CultureInfo.InvariantCulture);
-            return now + " " + label + " " + now + ", lastTimeStamp=" + now + " overtime= worked=00:00:00";
+            string state = "overtime= worked=00:00:00";
+            string logPath = Path.ChangeExtension(Application.ExecutablePath, ".txt");
+            if (File.Exists(logPath))
+            {
+                string lastRow = File.ReadLines(logPath).LastOrDefault(row => row.Contains("lastTimeStamp"));
+                //now.Substring(0, 10) is today's date, as the stamps write it
+                Match todayState = Regex.Match(lastRow ?? "", "lastTimeStamp=" + now.Substring(0, 10) + @" \S+ (overtime=\S* worked=\S{8})");
+                if (todayState.Success)
+                    state = todayState.Groups[1].Value;
+            }
+            return now + " " + label + " " + now + ", lastTimeStamp=" + now + " " + state;
         }
 
         //appends the text, stamped now, to the program's log; no caller sets the last three arguments

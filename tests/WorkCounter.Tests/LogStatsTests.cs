@@ -31,6 +31,7 @@ namespace WorkCounter.Tests
             if (m_stats != null)
                 m_stats.Dispose();
             Directory.Delete(m_dir, true);
+            File.Delete(Path.ChangeExtension(Application.ExecutablePath, ".txt"));
         }
 
         string LogPath
@@ -194,17 +195,24 @@ namespace WorkCounter.Tests
             Day(3, "08:00:00", "12:00:00", "04:00:00");
             m_rows.Add("broken, lastTimeStamp=2025");
             string exePath = Application.ExecutablePath;
-            try
-            {
-                Chart(exePath);
-                Assert.Contains(File.ReadAllLines(Path.ChangeExtension(exePath, ".txt")), row => row.Contains(" LogFileRead(failed):System.ArgumentOutOfRangeException"));
-                Assert.False(m_stats.IsDisposed);
-                Assert.Equal("Worked ...", Title);
-            }
-            finally
-            {
-                File.Delete(Path.ChangeExtension(exePath, ".txt"));
-            }
+            Chart(exePath);
+            Assert.Contains(File.ReadAllLines(Path.ChangeExtension(exePath, ".txt")), row => row.Contains(" LogFileRead(failed):System.ArgumentOutOfRangeException"));
+            Assert.False(m_stats.IsDisposed);
+            Assert.Equal("Worked ...", Title);
+        }
+
+        [Fact]
+        public void TodaysRowsShowTodaysColumnWithItsHours()
+        {
+            Day(3, "08:00:00", "13:00:00", "05:00:00");
+            for (int i = 0; i < m_rows.Count; i++)
+                m_rows[i] = m_rows[i].Replace("2025-03-03", DateTime.Now.ToString("yyyy-MM-dd", CultureInfo.InvariantCulture));
+            Chart(Application.ExecutablePath);
+            m_stats.m_month = DateTime.Now;
+            m_stats.update();
+
+            Assert.Equal(5, Y(Regular, DateTime.Now.Day - 1));
+            Assert.EndsWith("\n              (5.0h on average,  total overtime 1.5h)", Title);
         }
 
         [Fact]
