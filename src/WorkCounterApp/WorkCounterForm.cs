@@ -15,6 +15,8 @@ namespace WorkCounterApp
     public static class WorkCounterForm
     {
         private const string m_stampFormat = "yyyy-MM-dd HH:mm:ss.ff";
+        //the program's log, beside it; LogStats charts the same file
+        private static readonly string m_logPath = Path.ChangeExtension(Application.ExecutablePath, ".txt");
 
         //counter per application of the current day; nothing in this program fills it
         public static Dictionary<string, int> m_activeApp = new Dictionary<string, int>();
@@ -65,10 +67,9 @@ namespace WorkCounterApp
         {
             string now = DateTime.Now.ToString(m_stampFormat, CultureInfo.InvariantCulture);
             string state = "overtime= worked=00:00:00";
-            string logPath = Path.ChangeExtension(Application.ExecutablePath, ".txt");
-            if (File.Exists(logPath))
+            if (File.Exists(m_logPath))
             {
-                string lastRow = File.ReadLines(logPath).LastOrDefault(row => row.Contains("lastTimeStamp"));
+                string lastRow = File.ReadLines(m_logPath).LastOrDefault(row => row.Contains("lastTimeStamp"));
                 //now.Substring(0, 10) is today's date, as the stamps write it
                 Match todayState = Regex.Match(lastRow ?? "", "lastTimeStamp=" + now.Substring(0, 10) + @" \S+ (overtime=\S* worked=\S{8})");
                 if (todayState.Success)
@@ -80,7 +81,7 @@ namespace WorkCounterApp
         //appends the text, stamped now, to the program's log; no caller sets the last three arguments
         public static void AddDebugInfo(string str, bool flag1, bool flag2, string text)
         {
-            File.AppendAllText(Path.ChangeExtension(Application.ExecutablePath, ".txt"),
+            File.AppendAllText(m_logPath,
                                DateTime.Now.ToString(m_stampFormat, CultureInfo.InvariantCulture) + " " + str + Environment.NewLine);
         }
     }
