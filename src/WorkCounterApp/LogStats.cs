@@ -415,7 +415,7 @@ namespace WorkCounterApp
                             // compaction above still keeps rows from every year.
                             if (firstDate.Year == month.Year)
                             {
-                                if (currentWorkedStartPos > 0)
+                                if (strParts.IndexOf("worked=") > 0)
                                 {
                                     int overtimeSignPos = strParts.IndexOf("(Overtime):");
                                     int activeAppCounterSum = WorkCounterForm.getTotalCounter(ref activeApp);
@@ -554,10 +554,9 @@ namespace WorkCounterApp
 
                                     int overtimePos = str.IndexOf("overtime=");
                                     // The overtime text is the span between "overtime=" and the
-                                    // character just before "worked=". If "overtime=" is missing,
-                                    // overtimePos is -1 and the condition can still hold. The text
-                                    // then parsed is whatever lies at that position.
-                                    if (overtimePos + 9 < currentWorkedStartPos - 1)
+                                    // character just before "worked=". A row without "overtime="
+                                    // leaves the month's figure as it is.
+                                    if (overtimePos >= 0 && overtimePos + 9 < currentWorkedStartPos - 1)
                                     {
                                         string strOvertime = str.Substring(overtimePos + 9, currentWorkedStartPos - 1 - overtimePos - 9);
                                         strOvertime.Trim();
@@ -662,6 +661,9 @@ namespace WorkCounterApp
                         serieLabel.Points[i].Label = m_monthDataT[i].cntValue.ToString();  //how many days accounted
                         serieOK.Points[i].YValues[0] = m_monthDataT[i].sumValue / m_monthDataT[i].cntValue;
                     }
+                    //a month with no counted day has no average to show
+                    if (m_monthDataT[i].cntValue == 0)
+                        continue;
                     //normal hours
                     if ((m_monthDataT[i].sumValue / m_monthDataT[i].cntValue) > m_WorkingDay / System.Convert.ToDouble(60))
                     {

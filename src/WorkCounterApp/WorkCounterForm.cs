@@ -60,8 +60,8 @@ namespace WorkCounterApp
         /// <summary>
         /// A log row for the label, stamped now. This program tracks no work, so its state is what
         /// its log last recorded today: the overtime and worked values of the log's last row with
-        /// lastTimeStamp, when that stamp is from today. Otherwise the day's worked time is zero
-        /// and the overtime is left empty.
+        /// lastTimeStamp and worked, when that stamp is from today. Otherwise the day's worked time
+        /// is zero and the overtime is left empty.
         /// </summary>
         public static string getDebugStr(string label)
         {
@@ -69,9 +69,9 @@ namespace WorkCounterApp
             string state = "overtime= worked=00:00:00";
             if (File.Exists(m_logPath))
             {
-                string lastRow = File.ReadLines(m_logPath).LastOrDefault(row => row.Contains("lastTimeStamp"));
+                string lastRow = File.ReadLines(m_logPath).LastOrDefault(row => row.Contains("lastTimeStamp") && row.Contains("worked="));
                 //now.Substring(0, 10) is today's date, as the stamps write it
-                Match todayState = Regex.Match(lastRow ?? "", "lastTimeStamp=" + now.Substring(0, 10) + @" \S+ (overtime=\S* worked=\S{8})");
+                Match todayState = Regex.Match(lastRow ?? "", "lastTimeStamp=" + now.Substring(0, 10) + @" \S+ ((?:overtime=\S* )?worked=\S{8})");
                 if (todayState.Success)
                     state = todayState.Groups[1].Value;
             }

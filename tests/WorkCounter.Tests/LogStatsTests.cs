@@ -146,7 +146,7 @@ namespace WorkCounter.Tests
             Assert.Equal(5.333, Y(Regular, 2));
             Assert.Equal(0.833, Y(Active, 2));
             Assert.Equal("3", Average.Points[2].Label);
-            Assert.True(double.IsNaN(Regular.Points[1].YValues[0]));
+            Assert.Equal(0, Y(Regular, 1));
 
             Click(m_stats.m_histogram, MouseButtons.Left);
             Assert.Equal(new DateTime(2024, 3, 1), m_stats.m_month);
@@ -154,6 +154,19 @@ namespace WorkCounter.Tests
 
             button.PerformClick();
             Assert.Equal("   Worktime per day in " + MonthName(3) + " 2024", Title);
+        }
+
+        [Fact]
+        public void RowsWithoutWorkedOrOvertimeLeaveTheDaysAsTheyAre()
+        {
+            Day(3, "08:00:00", "12:00:00", "04:00:00");
+            m_rows.Add(Row(4, "08:00:00", "KeyInfo(STRING):", "08:00:00", "00:00:00", "01:30:00").Replace(" worked=00:00:00", ""));
+            Day(4, "08:00:00", "14:00:00", "06:00:00");
+            m_rows.Add(Row(5, "08:00:00", "KeyInfo(STRING):", "08:00:00", "00:00:00", "01:30:00").Replace(" overtime=01:30:00", ""));
+            Day(5, "08:00:00", "13:00:00", "05:00:00");
+            Chart();
+
+            Assert.Equal(new double[] { 4, 6, 5 }, new[] { Y(Regular, 2), Y(Regular, 3), Y(Regular, 4) });
         }
 
         [Fact]
@@ -205,6 +218,9 @@ namespace WorkCounter.Tests
         public void TodaysRowsShowTodaysColumnWithItsHours()
         {
             Day(3, "08:00:00", "13:00:00", "05:00:00");
+            // Today's last row without worked, and its row before without overtime
+            m_rows[1] = m_rows[1].Replace(" overtime=01:30:00", "");
+            m_rows.Add(Row(3, "13:30:00", "KeyInfo(STRING):", "13:30:00", "", "").Replace(" overtime= worked=", ""));
             for (int i = 0; i < m_rows.Count; i++)
                 m_rows[i] = m_rows[i].Replace("2025-03-03", DateTime.Now.ToString("yyyy-MM-dd", CultureInfo.InvariantCulture));
             Chart(Application.ExecutablePath);
@@ -212,7 +228,7 @@ namespace WorkCounter.Tests
             m_stats.update();
 
             Assert.Equal(5, Y(Regular, DateTime.Now.Day - 1));
-            Assert.EndsWith("\n              (5.0h on average,  total overtime 1.5h)", Title);
+            Assert.EndsWith("\n              (5.0h on average,  total overtime 0.0h)", Title);
         }
 
         [Fact]
