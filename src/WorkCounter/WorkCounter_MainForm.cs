@@ -43,12 +43,12 @@ namespace WorkCounter
 		}
 		
 		/// <summary>
-		/// The duration grows by one second per tick rather than being computed from startTime. The
-		/// displayed and logged time therefore depend on the tick count.
+		/// The duration is the whole seconds since startTime, so ticks that come late or not at all
+		/// lose no time.
 		/// </summary>
 		private void timerTick(object sender, EventArgs a)
 		{
-			sessionDuration = sessionDuration.Add(new TimeSpan(0, 0, 1));
+			sessionDuration = new TimeSpan(0, 0, (int)(DateTime.Now - startTime).TotalSeconds);
 			lbl_duration.Text = sessionDuration.ToString();
 			notifyIcon.Text = "Work Counter - Session In Progress\n" + sessionDuration.ToString();
 		}
@@ -246,6 +246,7 @@ namespace WorkCounter
 					// The text box is read after ShowDialog returns, once the dialog has closed by
 					// OK or Escape.
 					taskList = form_TasksInputForm.textBox_tasks.Text;
+					form_TasksInputForm.Dispose();
 				}
 				else
 				{
