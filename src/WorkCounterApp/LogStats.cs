@@ -282,13 +282,10 @@ namespace WorkCounterApp
                     serieActive.Points.AddY(0);
                     serieMore.Points.AddY(0);
                     serieLabel.Points.AddY(0);
-                    DataPoint point = serieOK.Points[i];
                 }
                 m_histogram.ChartAreas[0].AxisY.Title = "average hours per month";
                 m_histogram.ChartAreas[0].AxisX.Title = "month in year";
             }
-
-            titleH = m_histogram.Titles[0];
 
             m_histogram.ChartAreas[0].BackColor = System.Drawing.Color.LightGoldenrodYellow;
 
@@ -381,11 +378,11 @@ namespace WorkCounterApp
 
                         int currentActiveAppStartPos = str.IndexOf("ActiveApps=");
                         int currentProcessStartPos = str.IndexOf("Active App(");
-                        int currentPredictionLabel = str.IndexOf("):");
+                        int currentProcessEndPos = str.IndexOf("):");
 
-                        if (currentProcessStartPos >= 0 && currentProcessStartPos+11 < currentPredictionLabel)
+                        if (currentProcessStartPos >= 0 && currentProcessStartPos+11 < currentProcessEndPos)
                         {
-                            string currentProcess = str.Substring(currentProcessStartPos + 11, currentPredictionLabel - currentProcessStartPos - 11);
+                            string currentProcess = str.Substring(currentProcessStartPos + 11, currentProcessEndPos - currentProcessStartPos - 11);
 
                             //is this new process?
                             if (!processAppCounter.ContainsKey(currentProcess))
