@@ -418,7 +418,7 @@ namespace WorkCounterApp
                                     int activeAppCounterSum = WorkCounterForm.getTotalCounter(ref activeApp);
                                     // The day's worked time is stored as a time of day. 08:30
                                     // becomes 8 + 30/60 = 8.5 h.
-                                    double lastValue = prevOKDateTime.Hour + prevOKDateTime.Minute / System.Convert.ToDouble(60);
+                                    double lastValue = prevOKDateTime.Hour + prevOKDateTime.Minute / 60.0;
 
                                     //skip incorrect data (including all zeros/initialized values)
                                     if (lastValue > 0)
@@ -514,9 +514,9 @@ namespace WorkCounterApp
                                         }
                                         else
                                         {
-                                            if (lastValue > m_WorkingDay / System.Convert.ToDouble(60))
+                                            if (lastValue > m_WorkingDay / 60.0)
                                             {
-                                                serieOK.Points[firstDate.Day - 1].YValues[0] = m_WorkingDay / System.Convert.ToDouble(60);
+                                                serieOK.Points[firstDate.Day - 1].YValues[0] = m_WorkingDay / 60.0;
                                                 serieMore.Points[firstDate.Day - 1].YValues[0] = lastValue - serieOK.Points[firstDate.Day - 1].YValues[0];
                                             }
                                             else
@@ -561,7 +561,7 @@ namespace WorkCounterApp
                                         // The monthly figure is overwritten, not added to, so it
                                         // keeps the value from the last qualifying row of that
                                         // month.
-                                        m_monthDataT[firstDate.Month - 1].overtimeH = span.TotalMinutes / System.Convert.ToDouble(60);
+                                        m_monthDataT[firstDate.Month - 1].overtimeH = span.TotalMinutes / 60.0;
                                     }
                                     if (firstDate.Month == month.Month)
                                     {
@@ -662,9 +662,9 @@ namespace WorkCounterApp
                     if (m_monthDataT[i].cntValue == 0)
                         continue;
                     //normal hours
-                    if ((m_monthDataT[i].sumValue / m_monthDataT[i].cntValue) > m_WorkingDay / System.Convert.ToDouble(60))
+                    if ((m_monthDataT[i].sumValue / m_monthDataT[i].cntValue) > m_WorkingDay / 60.0)
                     {
-                        serieOK.Points[i].YValues[0] = m_WorkingDay / System.Convert.ToDouble(60);
+                        serieOK.Points[i].YValues[0] = m_WorkingDay / 60.0;
                         serieMore.Points[i].YValues[0] = m_monthDataT[i].sumValue / m_monthDataT[i].cntValue - serieOK.Points[i].YValues[0];
                     }
                     else
